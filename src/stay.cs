@@ -1,0 +1,124 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+/// <summary>
+/// Bay trigger. It tracks which of the four tagged tyres are inside and shows the park button once
+/// all four have entered.
+/// </summary>
+public class stay : MonoBehaviour {
+	public GameObject parkbtn;
+	public GameObject loadimg;
+	/// <summary>
+	/// The tyre flags are static, so every bay shares them. A tyre entering one bay can combine
+	/// with tyres counted in another.
+	/// </summary>
+	public static bool t1=false,t2=false,t3=false,t4=false;
+	
+	// Use this for initialization
+	void Start () {
+		Time.timeScale = 1;
+		t1=false;t2=false;t3=false;t4=false;
+
+		
+		}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.gameObject.tag=="tyre1")
+		{
+			print ("abc1");
+			t1=true;
+			
+		}
+		if (col.gameObject.tag=="tyre2")
+		{
+			print ("abc2");
+			
+			t2=true;
+			
+		}
+		if (col.gameObject.tag=="tyre3")
+		{
+			print ("abc3");
+			t3=true;
+			
+		}
+		if (col.gameObject.tag=="tyre4")
+		{
+			print ("abc4");
+			t4=true;
+			
+		}
+		// Once all four tyres are in, the flags are cleared and the button appears 3.5 seconds
+		// later. Because of this clearing, a tyre leaving afterwards cannot bring the count back
+		// to four without every tyre entering again.
+		if (t1&&t2&&t3&t4)
+		{
+			print ("abc");
+			loadimg.SetActive (true);
+			StartCoroutine("image");
+			t1=false;t2=false;t3=false;t4=false;
+			
+		}
+	}
+	
+	void OnTriggerExit(Collider col)
+	{
+		if (col.gameObject.tag=="tyre1")
+		{
+			print ("xyz1");
+			t1=false;
+			
+		}
+		if (col.gameObject.tag=="tyre2")
+		{
+			print ("xyz2");
+			
+			t2=false;
+			
+		}
+		if (col.gameObject.tag=="tyre3")
+		{
+			print ("xyz3");
+			t3=false;
+			
+		}
+		if (col.gameObject.tag=="tyre4")
+		{
+			print ("xyz4");
+			t4=false;
+			
+		}
+		// The button is hidden only when no tyre is counted inside the bay.
+		if (t1==false&&t2==false&&t3==false&t4==false)
+		{
+			print ("xyz");
+			parkbtn.SetActive (false);
+			
+		}
+		
+	}
+	
+	/// <summary>
+	/// Pressing park sets gameplay.complete, which gameplay.Update turns into saved progress and a
+	/// change to the result scene.
+	/// </summary>
+	public void Park ()
+	{
+		parkbtn.SetActive(false);
+		gameplay.complete=true;
+	}
+
+	IEnumerator image() {
+		yield return new WaitForSeconds(3.5f);
+		
+		parkbtn.SetActive (true);
+	}
+}
