@@ -151,7 +151,7 @@ namespace UnityEngine {
 	/// then runs the Invokes and coroutines that are due, then carries out a requested scene load.
 	/// </summary>
 	public static class Engine {
-		public static float frameTime = 0.02f;
+		const float frameTime = 0.02f;
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Tuple<Func<bool>, Action>> waits = new List<Tuple<Func<bool>, Action>> ();
 		internal static Action<string> buildScene;
