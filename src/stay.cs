@@ -10,10 +10,9 @@ public class stay : MonoBehaviour {
 	public GameObject parkbtn;
 	public GameObject loadimg;
 	/// <summary>
-	/// The tyre flags are static, so every bay shares them. A tyre entering one bay can combine
-	/// with tyres counted in another.
+	/// The tyre flags belong to this bay, so tyres counted in another bay never combine with them.
 	/// </summary>
-	public static bool t1=false,t2=false,t3=false,t4=false;
+	public bool t1=false,t2=false,t3=false,t4=false;
 	
 	// Use this for initialization
 	void Start () {
@@ -56,15 +55,12 @@ public class stay : MonoBehaviour {
 			t4=true;
 			
 		}
-		// Once all four tyres are in, the flags are cleared and the button appears 3.5 seconds
-		// later. Because of this clearing, a tyre leaving afterwards cannot bring the count back
-		// to four without every tyre entering again.
+		// Once all four tyres are in, the button appears 3.5 seconds later if they are still in.
 		if (t1&&t2&&t3&t4)
 		{
 			print ("abc");
 			loadimg.SetActive (true);
 			StartCoroutine("image");
-			t1=false;t2=false;t3=false;t4=false;
 			
 		}
 	}
@@ -96,8 +92,8 @@ public class stay : MonoBehaviour {
 			t4=false;
 			
 		}
-		// The button is hidden only when no tyre is counted inside the bay.
-		if (t1==false&&t2==false&&t3==false&t4==false)
+		// The button is hidden as soon as a tyre is out of the bay.
+		if (t1==false||t2==false||t3==false|t4==false)
 		{
 			print ("xyz");
 			parkbtn.SetActive (false);
@@ -119,6 +115,6 @@ public class stay : MonoBehaviour {
 	IEnumerator image() {
 		yield return new WaitForSeconds(3.5f);
 		
-		parkbtn.SetActive (true);
+		parkbtn.SetActive (t1&&t2&&t3&t4);
 	}
 }

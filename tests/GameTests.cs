@@ -161,15 +161,27 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void ATyreGoingOutHidesTheParkButtonOnlyWhenNoTyreIsCounted () {
+	public void ATyreGoingOutHidesTheParkButtonUntilAllFourAreInOneBay () {
 		Play (1);
 		TyresIn ();
-		Engine.Run (3.6f);
-		Scenes.bay.gameObject.SendMessage ("OnTriggerEnter", Scenes.tyres [0]);
-		Scenes.bay.gameObject.SendMessage ("OnTriggerExit", Scenes.tyres [1]);
-		Assert.True (Scenes.bay.parkbtn.activeInHierarchy);
+		Engine.Run (1);
 		Scenes.bay.gameObject.SendMessage ("OnTriggerExit", Scenes.tyres [0]);
+		Engine.Run (3);
 		Assert.False (Scenes.bay.parkbtn.activeInHierarchy);
+		Scenes.bay.gameObject.SendMessage ("OnTriggerEnter", Scenes.tyres [0]);
+		Engine.Run (3.6f);
+		Assert.True (Scenes.bay.parkbtn.activeInHierarchy);
+		Scenes.bay.gameObject.SendMessage ("OnTriggerExit", Scenes.tyres [1]);
+		Assert.False (Scenes.bay.parkbtn.activeInHierarchy);
+
+		Play (1);
+		stay other = new GameObject ("bay2").AddComponent<stay> ();
+		other.loadimg = new GameObject ("loadimg2");
+		other.loadimg.SetActive (false);
+		Engine.Frame ();
+		for (int n = 0; n < 4; n++)
+			(n < 2 ? Scenes.bay : other).gameObject.SendMessage ("OnTriggerEnter", Scenes.tyres [n]);
+		Assert.False (Scenes.bay.loadimg.activeInHierarchy || other.loadimg.activeInHierarchy);
 	}
 
 	[Fact]
