@@ -222,7 +222,7 @@ namespace UnityEngine {
 				double end = Time.realtime + realtimeWait.seconds;
 				due = () => Time.realtime >= end;
 			}
-			waits.Add (Tuple.Create (due, (Action)(() => Step (routine))));
+			waits.Add (Tuple.Create (due, () => Step (routine)));
 		}
 	}
 }
