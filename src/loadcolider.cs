@@ -12,14 +12,14 @@ public class loadcolider : MonoBehaviour {
 	void Start () {
 		// Resets the time scale so WaitForSeconds counts at normal speed after a slowed pause.
 		Time.timeScale = 1;
-		StartCoroutine ("pcam1");
+		StartCoroutine ("ShowText");
 	}
 
 	// Update is called once per frame
 	void Update () {
 	
 	}
-	IEnumerator pcam1() {
+	IEnumerator ShowText() {
 	yield return new WaitForSeconds(5.4f);
 	text.SetActive (true);
    }
