@@ -60,7 +60,7 @@ public class stay : MonoBehaviour {
 		{
 			print ("abc");
 			loadimg.SetActive (true);
-			StartCoroutine("image");
+			StartCoroutine("ShowParkButton");
 			
 		}
 	}
@@ -112,7 +112,7 @@ public class stay : MonoBehaviour {
 		gameplay.complete=true;
 	}
 
-	IEnumerator image() {
+	IEnumerator ShowParkButton() {
 		yield return new WaitForSeconds(3.5f);
 		
 		parkbtn.SetActive (t1&&t2&&t3&t4);
