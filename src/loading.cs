@@ -6,12 +6,9 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class loading : MonoBehaviour {
 
-	bool once = false;
-
 	// Use this for initialization
 	void Start () {
 
-		once = false;
 		Time.timeScale = 1;
 		StartCoroutine ("Loading");
 	}
