@@ -58,7 +58,7 @@ public static class Scenes {
 		return (GameObject)script.GetType ().GetField (field).GetValue (script);
 	}
 
-	static GameObject Hidden (string name) {
+	public static GameObject Hidden (string name) {
 		GameObject hidden = new GameObject (name);
 		hidden.SetActive (false);
 		return hidden;

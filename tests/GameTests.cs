@@ -176,8 +176,7 @@ public class GameTests {
 
 		Play (1);
 		stay other = new GameObject ("bay2").AddComponent<stay> ();
-		other.loadimg = new GameObject ("loadimg2");
-		other.loadimg.SetActive (false);
+		other.loadimg = Scenes.Hidden ("loadimg2");
 		Engine.Frame ();
 		for (int n = 0; n < 4; n++)
 			(n < 2 ? Scenes.bay : other).gameObject.SendMessage ("OnTriggerEnter", Scenes.tyres [n]);
